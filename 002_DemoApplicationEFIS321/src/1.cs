@@ -1,3 +1,4 @@
+using System;
 using System.Threading;
 using System.Runtime.InteropServices;
 using System.Net.Sockets;
@@ -86,6 +87,29 @@ public class EFIS
     /// <param name="handle">хэндл</param>
     /// <returns>код возврата</returns>
     public static extern int efisGetWidth(int handle); 
+    [DllImport("efisc.dll")]
+    /// <summary>
+    /// Создание хэндла для работы с EFIS по уже принятому ethernet подключению
+    /// </summary>
+    /// <param name="typescanner">тип сканера</param>
+    /// <param name="socket">дескриптор ethernet подключения</param>
+    /// <returns>хэндл</returns>
+    public static extern int efisOpenDevicebySocket(int typescanner, IntPtr socket);
+    [DllImport("efisc.dll")]
+    /// <summary>
+    /// Получение изображения отпечатка пальца - V2 метод (без перезапуска датчика)
+    /// </summary>
+    /// <param name="handle">хэндл</param>
+    /// <param name="img">указатель на буфер изображения</param>
+    /// <returns>код возврата</returns>
+    public static extern int efisGetImageV2(int handle, byte[] img);
+    [DllImport("efisc.dll")]
+    /// <summary>
+    /// Перезапуск датчика после получения изображения
+    /// </summary>
+    /// <param name="handle">хэндл</param>
+    /// <returns>код возврата</returns>
+    public static extern int efisStartupSensor(int handle);
     
     private int hndl { get; set; }
     public FPIMAGE img;
@@ -115,6 +139,19 @@ public class EFIS
         return hndl;
     }
     /// <summary>
+    /// загрузка устройства по принятому ethernet подключению, размер изображения берётся из сдк
+    /// </summary>
+    /// <param name="socket">дескриптор ethernet подключения</param>
+    /// <returns>хэндл</returns>
+    public int OpenDevicebySocket(Socket socket)
+    {
+        hndl = efisOpenDevicebySocket(_type_of_scanner, socket.Handle);
+        img.Wimg = efisGetWidth(hndl);
+        img.Himg = efisGetHeght(hndl);
+        img.imagebuf = new byte[img.Wimg * img.Himg];
+        return hndl;
+    }
+    /// <summary>
     /// проверить палец
     /// </summary>
     /// <returns>код возврата</returns>
@@ -136,6 +173,20 @@ public class EFIS
     public int GetImage()
     {
         return efisGetImage(hndl, img.imagebuf);
+    }
+    /// <summary>
+    /// получить изображение - вторая версия
+    /// </summary>
+    public int GetImageV2()
+    {
+        return efisGetImageV2(hndl, img.imagebuf);
+    }
+    /// <summary>
+    /// перезапустить датчик
+    /// </summary>
+    public int StartupSensor()
+    {
+        return efisStartupSensor(hndl);
     }
     /// <summary>
     /// включить зеленый светодиод

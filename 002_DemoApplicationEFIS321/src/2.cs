@@ -154,13 +154,3 @@ public class BioUPIC
         return (int)GetQualityTemplate(ptmp);
     }
 }
-/// <summary>
-/// Тип датчика
-/// </summary>
-public enum Typeofimages : short
-{
-    BMF = 1,
-    THOMSON = 2,
-    MBF = 3,
-    TST = 4
-};

@@ -2,6 +2,7 @@ using System;
 using System.Net.Sockets;
 using System.Text;
 using System.Windows.Forms;
+using DemoApplicationEFIS321;
 namespace DemoApplicationEFIS121
 {
     class Client
