@@ -8,7 +8,7 @@ stubs/lib%.so: stubs/%.c
 	gcc -Wall -shared -fPIC -O2 -o $@ $< -lm
 
 test: stubs/libefisc.so stubs/libbioupic.so
-	xvfb-run -a dotnet test -c Release tests/Security.Tests.csproj
+	LD_LIBRARY_PATH=$(CURDIR)/stubs xvfb-run -a dotnet test -c Release tests/Security.Tests.csproj
 
 run: all
 	mono $(EXE)
