@@ -143,7 +143,7 @@ public class JobsTests : IDisposable
         using (StandIn scanner = new StandIn("scanner.py", image, "--connect", "127.0.0.1:" + port))
         {
             Assert.True(scanner.process.WaitForExit(20000), "the program kept the scanner");
-            scanner.process.WaitForExit();
+            scanner.process.WaitForExit();   // and its output is read to the end
             return scanner.Output;
         }
     }
