@@ -39,8 +39,8 @@ int efisOpenDevice(int typescanner, const char *addr, int port)
     int n = 0, h;
     struct sockaddr_in sa;
     (void)typescanner;
-    /* the caller hands the address without a terminating zero */
-    while (n < 15 && ((addr[n] >= '0' && addr[n] <= '9') || addr[n] == '.')) { ip[n] = addr[n]; n++; }
+    /* the caller hands the address zero-terminated in 32 bytes */
+    while (n < 15 && addr[n]) { ip[n] = addr[n]; n++; }
     ip[n] = 0;
     memset(&sa, 0, sizeof sa);
     sa.sin_family = AF_INET;

@@ -3,7 +3,8 @@
 
 Serves one 256 x 300 greyscale PGM (P5) image by the scanner's protocol (see ../../shared/design.md):
 F -> finger present (0x00) or not (0x01); I, D x 75 (1024 bytes each), S -> one capture; LED commands
-0x58 ... are printed and answered. The finger lies on the sensor until one capture of it is complete;
+0x58 ... are printed and answered. Each D block goes out in two TCP segments, as a network may
+deliver it. The finger lies on the sensor until one capture of it is complete;
 after that captures are white and F answers 0x01.
 
   scanner.py IMAGE.pgm --connect HOST:PORT   dial the program's scanner server
@@ -11,6 +12,7 @@ after that captures are white and F answers 0x01.
 """
 import argparse
 import socket
+import time
 
 W, H = 256, 300
 LEDS = {0x08: "green off", 0x0A: "red off", 0x0F: "green", 0x10: "red"}
@@ -32,6 +34,7 @@ class Sensor:
         self.chunk = 0
 
     def serve(self, conn):
+        conn.setsockopt(socket.IPPROTO_TCP, socket.TCP_NODELAY, 1)
         while True:
             cmd = conn.recv(1)
             if not cmd:
@@ -43,7 +46,10 @@ class Sensor:
                 conn.sendall(b"\x00")
             elif cmd == b"D":
                 image = self.image if self.finger else b"\xff" * (W * H)
-                conn.sendall(image[self.chunk * 1024:(self.chunk + 1) * 1024])
+                block = image[self.chunk * 1024:(self.chunk + 1) * 1024]
+                conn.sendall(block[:512])
+                time.sleep(0.002)
+                conn.sendall(block[512:])
                 self.chunk += 1
                 if self.chunk == W * H // 1024:
                     self.finger = False

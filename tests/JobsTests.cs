@@ -28,6 +28,7 @@ public class JobsTests : IDisposable
         form.Close();
     }
 
+    // The scanner stand-in sends each image block in two TCP segments, which EFIS321 has to join.
     [Theory]
     [InlineData("EFIS321")]
     [InlineData("EFIS121")]

@@ -134,7 +134,7 @@ public class EFIS
     {
         byte[] address = new byte[32];
         ASCIIEncoding ascii = new ASCIIEncoding();
-        address = ascii.GetBytes(addr);
+        ascii.GetBytes(addr).CopyTo(address, 0);
         hndl = efisOpenDevice(_type_of_scanner, address, port);
         return hndl;
     }
@@ -374,7 +374,7 @@ public class EFIS
     /// <returns>код возврата</returns>
     private int efisGetImageAEFIS321(Socket socket)
     {
-        int i, j;
+        int i, j, n;
 
         byte[] Buff = new byte[32];
         byte[] Buffimg = new byte[1025];
@@ -388,7 +388,8 @@ public class EFIS
         for (i = 0; i < 75; i++)
         {
             socket.Send(Buff);
-            socket.Receive(Buffimg);
+            for (j = 0; j < 1024; j += n) // блок может прийти несколькими частями
+                if ((n = socket.Receive(Buffimg, j, 1024 - j, SocketFlags.None)) == 0) return 0;
 
             for (j = 0; j < 1024; j++)
                 img.imagebuf[i * 1024 + j] = Buffimg[j];

@@ -87,7 +87,7 @@ public class BioUPIC
     /// Получить версию
     /// </summary>
     [DllImport("bioupic.dll")]
-    public static extern byte[] VersionBioUPI();
+    public static extern System.IntPtr VersionBioUPI();
     /// <summary>
     /// Инициализация работы сдк
     /// </summary>

@@ -66,8 +66,8 @@ namespace DemoApplicationEFIS121
                 {
                     erel.CS_OpenDevice(objs.form.conref[i].iprel, objs.form.conref[i].prrel);
                     // relcontact counts from 1, so contact 3 gives mask 1 << 2 = 0x04.
-                    erel.CS_RelayOnTimer((byte)((byte)1 << (objs.form.conref[i].relcontact - 1)), objs.form.conref[i].delay);
-                    erel.CS_CloseDevice();
+                    try { erel.CS_RelayOnTimer((byte)((byte)1 << (objs.form.conref[i].relcontact - 1)), objs.form.conref[i].delay); }
+                    finally { erel.CS_CloseDevice(); }
                 }
             }
             return 1;

@@ -63,8 +63,8 @@ namespace DemoApplicationEFIS321
                 if (objs.form.conref[i].CompIPScan(remoteaddr))
                 {
                     erel.CS_OpenDevice(objs.form.conref[i].iprel, objs.form.conref[i].prrel);
-                    erel.CS_RelayOnTimer((byte)(1 << (objs.form.conref[i].relcontact - 1)), objs.form.conref[i].delay);
-                    erel.CS_CloseDevice();
+                    try { erel.CS_RelayOnTimer((byte)(1 << (objs.form.conref[i].relcontact - 1)), objs.form.conref[i].delay); }
+                    finally { erel.CS_CloseDevice(); }
                 }
             }
             return 1;

@@ -89,7 +89,7 @@ namespace DemoApplicationEFIS321
         {
             byte[] address = new byte[32];
             ASCIIEncoding ascii = new ASCIIEncoding();
-            address = ascii.GetBytes(addr);
+            ascii.GetBytes(addr).CopyTo(address, 0);
 
             hndl = erelOpenDevice(112, address, port);
             return hndl;
@@ -164,14 +164,15 @@ namespace DemoApplicationEFIS321
                 ipAdress = IPAddress.Parse(str);
             }
 
-            socket.Connect(ipAdress, port);
+            try { socket.Connect(ipAdress, port); }
+            catch { socket.Close(); throw; }
             if (socket.Connected)
                 return socket;
             else return null;
         }
         public void CS_CloseDevice()
         {
-            if(socket.Connected)
+            if(socket != null)
             {
                 socket.Close();
             }
