@@ -162,12 +162,12 @@ public class JobsTests : IDisposable
 
     private static readonly Random ports = new Random();
 
-    // Below 32768: a door keeps its relay port as a short.
+    // Above 32767, where a relay port no longer fits a short.
     private static int FreePort()
     {
         while (true)
         {
-            TcpListener listener = new TcpListener(IPAddress.Any, ports.Next(20000, 32000));
+            TcpListener listener = new TcpListener(IPAddress.Any, ports.Next(33000, 60000));
             try { listener.Start(); }
             catch (SocketException) { continue; }
             listener.Stop();

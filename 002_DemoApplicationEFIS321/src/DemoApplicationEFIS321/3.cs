@@ -125,7 +125,7 @@ namespace DemoApplicationEFIS321
     {
         public byte[] ipscn;
         public byte[] iprel;
-        public short prrel;
+        public ushort prrel;
         public byte delay;
         public byte relcontact;
         public ConRef()

@@ -85,7 +85,7 @@ namespace DemoApplicationEFIS321
             ConRef door = new ConRef();
             door.ipscn = Ascii(textBox8.Text, 17);
             door.iprel = Ascii(textBox9.Text, 17);
-            door.prrel = short.Parse(textBox10.Text);
+            door.prrel = ushort.Parse(textBox10.Text);
             door.relcontact = (byte)numericUpDown1.Value;
             door.delay = (byte)numericUpDown2.Value;
             Array.Resize(ref conref, num_conref + 1);
