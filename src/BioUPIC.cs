@@ -106,7 +106,7 @@ public class BioUPIC
     /// <param name="status">статус создания шаблона</param>
     public int CS_CreateTemplate(byte[] img, int _W, int _H, byte[] ptmp, ref short status)
     {
-        return (int)CreateTemplate(img, _W, _H, ptmp, ref status);
+        return CreateTemplate(img, _W, _H, ptmp, ref status);
     }
     /// <summary>
     /// Верификация шаблона - MICROSOFT .NET CLR INTERFACE
@@ -117,7 +117,7 @@ public class BioUPIC
     /// <param name="ptmp">указатель шаблон</param>
     public int CS_Verify(byte[] img, int _W, int _H, byte[] ptmp)
     {
-        return (int)Verify(img, _W, _H, ptmp);
+        return Verify(img, _W, _H, ptmp);
     }
     /// <summary>
     /// Инициализация идентификации - MICROSOFT .NET CLR INTERFACE
@@ -127,7 +127,7 @@ public class BioUPIC
     /// <param name="_H">высота изображения</param>
     public int CS_IdentifyInit(byte[] img, int _W, int _H)
     {
-        return (int)IdentifyInit(img, _W, _H);
+        return IdentifyInit(img, _W, _H);
     }
     /// <summary>
     /// Идентификация шаблона - MICROSOFT .NET CLR INTERFACE
@@ -135,7 +135,7 @@ public class BioUPIC
     /// <param name="ptmp">указатель шаблон</param>
     public int CS_IdentifyFind(byte[] ptmp)
     {
-        return (int)IdentifyFind(ptmp);
+        return IdentifyFind(ptmp);
     }
     /// <summary>
     /// Получить размер шаблона - MICROSOFT .NET CLR INTERFACE
@@ -143,7 +143,7 @@ public class BioUPIC
     /// <param name="ptmp">указатель шаблон</param>
     public int CS_GetLengthTemplate(byte[] ptmp)
     {
-        return (int)GetLengthTemplate(ptmp);
+        return GetLengthTemplate(ptmp);
     }
     /// <summary>
     /// Получить качество шаблона - MICROSOFT .NET CLR INTERFACE
@@ -151,6 +151,6 @@ public class BioUPIC
     /// <param name="ptmp">указатель на шаблон</param>
     public int CS_GetQualityTemplate(byte[] ptmp)
     {
-        return (int)GetQualityTemplate(ptmp);
+        return GetQualityTemplate(ptmp);
     }
 }

@@ -283,7 +283,7 @@ public class EFIS
             else
             {
                 if ((j >= 30) && (j <= (NP - 30)))
-                    hist[(int)imagin[i]]++;
+                    hist[imagin[i]]++;
             }
             i++;
         }

@@ -66,7 +66,7 @@ namespace DemoApplicationEFIS121
                 {
                     erel.CS_OpenDevice(objs.form.conref[i].iprel, objs.form.conref[i].prrel);
                     // relcontact counts from 1, so contact 3 gives mask 1 << 2 = 0x04.
-                    try { erel.CS_RelayOnTimer((byte)((byte)1 << (objs.form.conref[i].relcontact - 1)), objs.form.conref[i].delay); }
+                    try { erel.CS_RelayOnTimer((byte)(1 << (objs.form.conref[i].relcontact - 1)), objs.form.conref[i].delay); }
                     finally { erel.CS_CloseDevice(); }
                 }
             }

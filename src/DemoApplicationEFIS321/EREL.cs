@@ -180,7 +180,7 @@ namespace DemoApplicationEFIS321
         public int CS_RelayOnTimer(byte nRelay, byte nTime)
         {
             byte[] Buff = new byte[3];
-            Buff[0] = (byte)0x45;
+            Buff[0] = 0x45;
             Buff[1] = nRelay;
             Buff[2] = nTime;
             if (socket.Connected)
