@@ -299,10 +299,9 @@ public class EFIS
     /// <returns>код возврата</returns>
     public int efisIsFingerPresentV2EFIS321(Socket socket)  //for 321(ET)
     {
-        byte[] Buff = new byte[32];
         ASCIIEncoding ascii = new ASCIIEncoding();
 
-        Buff = ascii.GetBytes("F");
+        byte[] Buff = ascii.GetBytes("F");
         socket.Send(Buff);
         socket.Receive(Buff);
         if (Buff[0] == 0x00) return 0; else return 1;
@@ -376,11 +375,10 @@ public class EFIS
     {
         int i, j, n;
 
-        byte[] Buff = new byte[32];
         byte[] Buffimg = new byte[1025];
         ASCIIEncoding ascii = new ASCIIEncoding();
 
-        Buff = ascii.GetBytes("I");
+        byte[] Buff = ascii.GetBytes("I");
         socket.Send(Buff);
         socket.Receive(Buff);
 

@@ -84,8 +84,6 @@ namespace DemoApplicationEFIS321
         }
         public UserData(byte[] _f, byte[] _l, int _id)
         {
-            fname = new byte[32];
-            lname = new byte[32];
             fname = _f;
             lname = _l;
             ID = _id;
@@ -109,7 +107,6 @@ namespace DemoApplicationEFIS321
         }
         public TempData(byte[] _t, byte _flag, int _id)
         {
-            temp = new byte[2048];
             temp = _t;
             flag = _flag;
             ID = _id;

@@ -156,8 +156,7 @@ namespace DemoApplicationEFIS321
             int index = str.IndexOf('\0');
             if (index != -1)
             {
-                string newStr = str.Remove(index);
-                ipAdress = IPAddress.Parse(newStr);
+                ipAdress = IPAddress.Parse(str.Remove(index));
             }
             else
             {
