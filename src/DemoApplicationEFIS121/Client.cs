@@ -56,10 +56,10 @@ namespace DemoApplicationEFIS121
         public int ControlErel(String addr)
         {
             byte[] ipclient = new byte[32];
-            int idx_iprel = addr.LastIndexOf(':');
+            int colon = addr.LastIndexOf(':');
             ASCIIEncoding encoder = new ASCIIEncoding();
             encoder.GetBytes(addr).CopyTo(ipclient, 0);
-            ipclient[idx_iprel] = 0;
+            ipclient[colon] = 0;
             for (int i = 0; i < objs.form.num_conref; i++)
             {
                 if (objs.form.conref[i].CompIPScan(ipclient) == true)
