@@ -1,6 +1,6 @@
 /* Stand-in for the scanner SDK efisc.dll (built to libefisc.so); not the vendor's library.
  * Only the natives that the project calls. A handle is the socket's descriptor; it speaks the
- * scanner's ethernet protocol (../../shared/design.md): F, I, D x 75, S and the LED commands.
+ * scanner's ethernet protocol: F, I, D x 75, S and the LED commands.
  * The sensor is 256 x 300. */
 #include <arpa/inet.h>
 #include <string.h>

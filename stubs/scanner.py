@@ -1,7 +1,7 @@
 #!/usr/bin/env python3
 """Stand-in for an EFIS321/EFIS121 networked fingerprint scanner; not the device.
 
-Serves one 256 x 300 greyscale PGM (P5) image by the scanner's protocol (see ../../shared/design.md):
+Serves one 256 x 300 greyscale PGM (P5) image by the scanner's protocol:
 F -> finger present (0x00) or not (0x01); I, D x 75 (1024 bytes each), S -> one capture; LED commands
 0x58 ... are printed and answered. Each D block goes out in two TCP segments, as a network may
 deliver it. The finger lies on the sensor until one capture of it is complete;

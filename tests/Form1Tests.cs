@@ -10,13 +10,13 @@ using Xunit;
 
 // Drives the main window through its controls, with the scanner and relay stand-ins of stubs/
 // running as processes on free loopback ports.
-public class JobsTests : IDisposable
+public class Form1Tests : IDisposable
 {
     private readonly Form1 form = new Form1();
     private readonly StandIn relay;
     private readonly int relayPort = FreePort();
 
-    public JobsTests()
+    public Form1Tests()
     {
         form.Show();
         relay = new StandIn("relay.py", relayPort.ToString());
