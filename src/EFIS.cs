@@ -42,7 +42,7 @@ public class EFIS
     public static extern int efisIsFingerPresentV2(int handle);
     [DllImport("efisc.dll")]
     /// <summary>
-    /// / Получение изображения отпечатка пальца
+    /// Получение изображения отпечатка пальца
     /// </summary>
     /// <param name="handle">хэндл</param>
     /// <param name="img">указатель на буфер изображения</param>
